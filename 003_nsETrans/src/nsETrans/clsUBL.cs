@@ -64,7 +64,7 @@ namespace nsETrans
 		
 		private String getPath(String filePath)
 		{
-			int pos = filePath.LastIndexOf("\\");
+			int pos = filePath.LastIndexOf(Path.DirectorySeparatorChar);
 			if (pos > 0)
 			{
 				return filePath.Substring(0,pos);
