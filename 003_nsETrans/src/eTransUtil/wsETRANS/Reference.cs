@@ -32,7 +32,7 @@ namespace eTransUtil.wsETRANS {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="HOSTSession", Namespace="http://tempuri.org/")]
     public partial class clsHOSTSession : nsETrans.clsHOSTSession {
     }
 }

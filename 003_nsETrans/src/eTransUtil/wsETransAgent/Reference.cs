@@ -50,12 +50,12 @@ namespace eTransUtil.wsETransAgent {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="HOSTSession", Namespace="http://tempuri.org/")]
     public partial class clsHOSTSession : nsETrans.clsHOSTSession {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="HOSTSession1", Namespace="http://tempuri.org/")]
     public partial class clsHOSTSession1 : nsETrans.clsHOSTSession {
     }
     
