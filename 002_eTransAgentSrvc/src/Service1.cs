@@ -42,8 +42,12 @@ namespace eTransAgentSrvc {
 				objLOG.Log("");
 				objLOG.Log("- - - - - - - - eTransAgent log - - - - - - - - - - -");
 				objLOG.Log("serviceStart START...");
-				objLOG.Log("eTransAgentSrvc.MachineName: " + objServiceController.MachineName);
-				objLOG.Log("eTransAgentSrvc.ServiceName: " + objServiceController.ServiceName);
+				try {
+					objLOG.Log("eTransAgentSrvc.MachineName: " + objServiceController.MachineName);
+					objLOG.Log("eTransAgentSrvc.ServiceName: " + objServiceController.ServiceName);
+				} catch (Exception eR) {
+					objLOG.Log("serviceStart ServiceController ERROR: " + eR.Message);
+				}
 				objLOG.Log("HostName: " + strHostName);
 				IPAddress[] arrAddresses = Dns.GetHostAddresses(Dns.GetHostName());
 				foreach (IPAddress objAddress in arrAddresses) {

@@ -16,6 +16,7 @@ using System.Security.Cryptography;
 using Microsoft.Win32;
 using nsETrans;
 using eTransAgentSrvc.wsETransAgent;
+using clsHOSTSession = eTransAgentSrvc.wsETransAgent.clsHOSTSession;
 using System.Net.Mime;
 using System.Data.Common;
 using System.Web.Services.Protocols;
@@ -425,8 +426,15 @@ namespace eTransAgentSrvc
                     sw.WriteLine("BRK_NR=" + objHOSTSession.BRK_NR);
                     sw.WriteLine("BRK_NAVN=" + objHOSTSession.BRK_NAVN);
                     sw.WriteLine("LEV_ID=" + objHOSTSession.LEV_ID);
-                    sw.WriteLine("eTransAgentSrvc.MachineName: " + sc.MachineName);
-                    sw.WriteLine("eTransAgentSrvc.ServiceName: " + sc.ServiceName);
+                    try
+                    {
+                        sw.WriteLine("eTransAgentSrvc.MachineName: " + sc.MachineName);
+                        sw.WriteLine("eTransAgentSrvc.ServiceName: " + sc.ServiceName);
+                    }
+                    catch (Exception ex)
+                    {
+                        sw.WriteLine("ServiceController ERROR: " + ex.Message);
+                    }
                     sw.WriteLine("HostName: " + hostname);
                     IPAddress[] localIPs = Dns.GetHostAddresses(Dns.GetHostName());
                     foreach (IPAddress addr in localIPs)
@@ -1145,10 +1153,10 @@ namespace eTransAgentSrvc
         {
             string fileName = "";
             bool toggleMe = false;
-            // A value without a backslash is treated as a profile name: CONFIG_PRE plus the name
+            // A value without a directory separator is treated as a profile name: CONFIG_PRE plus the name
             // plus ".xml", looked up relative to the current directory, and the title is set to
             // the name.
-            int lastbackslash = input.LastIndexOf("\\");
+            int lastbackslash = input.LastIndexOf(Path.DirectorySeparatorChar);
             if (lastbackslash >= 0) // full path, given
                 fileName = input;
             else
