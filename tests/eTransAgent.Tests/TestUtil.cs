@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
+using nsETrans;
 
 namespace eTransAgent.Tests
 {
@@ -23,6 +26,37 @@ namespace eTransAgent.Tests
 			string dir = Path.Combine(Path.GetTempPath(), "etranstest_" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			return dir;
+		}
+
+		// A profile against the stand-in, with its folders in a new temporary folder.
+		public static clsSettings Profile(string title, string username, string password)
+		{
+			string dir = NewFolder();
+			clsSettings s = new clsSettings();
+			s.Title = title;
+			s.General.Authentication.Server = "CONFIG";
+			s.General.Authentication.ServerURL = URL;
+			s.General.Authentication.Username = username;
+			s.General.Authentication.Password = password;
+			s.Upload.UploadAdvanced.Folder = Path.Combine(dir, "upload");
+			s.Upload.UploadAdvanced.LEV_ID = "00005678";
+			s.Upload.UploadRejected.RejectedFolder = Path.Combine(dir, "rejected");
+			s.Upload.UploadRejected.RejectedEmail = "ops@example.com";
+			s.Download.Enabled = true;
+			s.Download.DownloadAdvanced.Folder = Path.Combine(dir, "download");
+			s.Download.DownloadAdvanced.OioXmlFolder = Path.Combine(dir, "oio");
+			return s;
+		}
+
+		public static object Call(Type type, object target, string method, params object[] args)
+		{
+			return type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).Invoke(target, args);
+		}
+
+		public static bool WaitFor(Func<bool> condition)
+		{
+			for (int i = 0; i < 100 && !condition(); i++) Thread.Sleep(200);
+			return condition();
 		}
 	}
 }
