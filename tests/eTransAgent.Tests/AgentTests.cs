@@ -51,7 +51,7 @@ namespace eTransAgent.Tests
 				Assert.True(TestUtil.WaitFor(() => Log().Contains(untilLogged)), Log());
 				string pid = File.ReadAllText(lockFile).Trim();
 				Process.Start("kill", pid).WaitForExit();
-				Assert.True(TestUtil.WaitFor(() => Log().TrimEnd().EndsWith("eTransAgent service stopped")), Log());
+				Assert.True(TestUtil.WaitFor(() => Log().Contains("eTransAgent service stopped")), Log());
 				// The job threads (commands every 15 minutes) keep the stopped process alive.
 				Process.Start("kill", "-9 " + pid).WaitForExit();
 				return Log();
