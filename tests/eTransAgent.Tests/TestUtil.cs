@@ -19,6 +19,9 @@ namespace eTransAgent.Tests
 				"agent;secret;00001234;0000777;Test Bank;Test#Test Company;00005678=Invoices\n" +
 				"other;pw2;00004321;0000777;Test Bank;Other#Other Company;00008765=Orders\n");
 			new eTransServer.clsServer(1161, DATA).Start();
+			// Opens the X display for the settings tool's tests at the start of the run: opened later, after the
+			// agent's processes were killed, WinForms now and then failed to connect, for the whole run.
+			new System.Windows.Forms.Control().Dispose();
 		}
 
 		public static string NewFolder()
