@@ -100,6 +100,7 @@ namespace eTransAgentSrvc
             // Profiles are the XML files next to the executable whose names start with CONFIG_PRE.
             string searchPattern = tmpSettings.CONFIG_PRE + "*.xml";
             string[] fileList = Directory.GetFiles(exePath, searchPattern);
+            Array.Sort(fileList, StringComparer.OrdinalIgnoreCase);
             return fileList;
         }
 

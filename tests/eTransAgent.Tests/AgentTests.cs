@@ -92,8 +92,16 @@ namespace eTransAgent.Tests
 			Assert.NotNull(TestUtil.DATA);
 			Directory.CreateDirectory(Path.Combine(TestUtil.DATA, "commands"));
 			File.WriteAllText(Path.Combine(TestUtil.DATA, "commands", "00004321.txt"), "SEND_LOG;;;\nSEND_PROFILES;;;\nSEND_INFO;;;\n");
+			// A second stand-in on another port than the proxy's built-in URL, beside the shipped default profile:
+			// the commands go through the client of the last profile by name, whatever order the disk lists them in.
+			Assert.True(File.Exists("eTransConfig_--- Default ---.xml"));
+			eTransServer.clsServer server = new eTransServer.clsServer(1171, TestUtil.DATA);
+			server.Start();
+			clsSettings setting = OtherProfile();
+			setting.General.Authentication.ServerURL = "http://127.0.0.1:1171/clsETransAgent.asmx";
 
-			RunService(OtherProfile(), "Handled command: SEND_INFO");
+			try { RunService(setting, "Handled command: SEND_INFO"); }
+			finally { server.Stop(); }
 
 			Assert.Contains("serviceStart START...", File.ReadAllText(Inbox("00004321", "ETRANS_AGENT_COMMAND_eTransAgentLog.txt")));
 			Assert.Contains("<Title>Other</Title>", File.ReadAllText(Inbox("00004321", "ETRANS_AGENT_COMMAND_eTransConfig_Other.xml")));
