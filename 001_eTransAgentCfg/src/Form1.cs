@@ -441,8 +441,8 @@ namespace eTransAgentCfg
 
         /// <summary>
         /// Replaces the right-hand panel with the page for the tree node Name given in contentName.
-        /// An unknown name leaves the panel empty. This reads treeView1.SelectedNode.Text, so it
-        /// must not be called while no node is selected.
+        /// An unknown name leaves the panel empty. The panel is captioned with the selected node's
+        /// text, so callers select the page's node first.
         /// </summary>
         private void UpdateContent(string contentName)
         {
@@ -525,6 +525,7 @@ namespace eTransAgentCfg
         /// </summary>
         private bool checkService()
         {
+            treeView1.SelectedNode = treeView1.Nodes["StatusSettings"];
             UpdateContent("StatusSettings");
             if (!statusSettings.SERVICE_INSTALLED) return false;
 
@@ -562,7 +563,7 @@ namespace eTransAgentCfg
         /// Loads the profile and redraws the current page, so the panel shows the new control
         /// instances created by loadProfile.
         /// </summary>
-        private void switchProfile(string profileName)
+        public void switchProfile(string profileName)
         {
             loadProfile(profileName);
 

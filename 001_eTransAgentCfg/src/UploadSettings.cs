@@ -32,7 +32,7 @@ namespace eTransAgentCfg
 			if(parentForm != null)
 			{
 				parentForm.saveSettings(false);
-				parentForm.loadProfile(parentForm.objSettings.Title);
+				parentForm.switchProfile(parentForm.objSettings.Title);
 			}			
 		}
 

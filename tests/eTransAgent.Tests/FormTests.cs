@@ -211,11 +211,12 @@ namespace eTransAgent.Tests
 			SavedProfile("Sales", "salesuser");
 			NewForm();
 			form.drpPROFILE.Text = "Sales";
-			ShowPage("GeneralSettings");
+			Assert.Null(Get<TreeView>(form, "treeView1").SelectedNode);
 			Get<GeneralSettings>(form, "generalSettings").txtDescription.Text = "saved by OK";
 			Click("btnOK_Click");
 			Assert.Equal("saved by OK", new eTransAgentSrvc.clsETransAgentUtil().getSetting("Sales").General.Description);
 			Assert.Equal("StatusSettings", Get<GroupBox>(form, "grpContent").Controls[0].GetType().Name);
+			Assert.Equal("Status", Get<GroupBox>(form, "grpContent").Text);
 			Assert.False(form.IsDisposed);
 
 			Click("btnCANCEL_Click");
@@ -225,7 +226,9 @@ namespace eTransAgent.Tests
 		[Fact]
 		public void TheEnabledBoxesSaveAndReloadTheProfile()
 		{
-			SavedProfile("Sales", "salesuser");
+			clsSettings saved = SavedProfile("Sales", "salesuser");
+			saved.Download.Enabled = false;
+			saved.Save();
 			NewForm();
 			form.drpPROFILE.Text = "Sales";
 			ShowPage("UploadSettings");
@@ -233,8 +236,12 @@ namespace eTransAgent.Tests
 			Assert.False(new eTransAgentSrvc.clsETransAgentUtil().getSetting("Sales").Upload.Enabled);
 			Assert.False(Get<UploadAdvancedSettings>(form, "uploadAdvancedSettings").Enabled);
 
+			// Checked, then unchecked on the page on screen: the second click is saved too.
 			ShowPage("DownloadSettings");
-			Get<DownloadSettings>(form, "downloadSettings").chkEnabled.Checked = false;
+			Func<DownloadSettings> shown = () => (DownloadSettings)Get<GroupBox>(form, "grpContent").Controls[0];
+			shown().chkEnabled.Checked = true;
+			Assert.True(Get<DownloadAdvancedSettings>(form, "downloadAdvancedSettings").Enabled);
+			shown().chkEnabled.Checked = false;
 			Assert.False(new eTransAgentSrvc.clsETransAgentUtil().getSetting("Sales").Download.Enabled);
 			Assert.False(Get<DownloadAdvancedSettings>(form, "downloadAdvancedSettings").Enabled);
 			Assert.False(Get<DownloadSchedulerSettings>(form, "downloadSchedulerSettings").Enabled);
