@@ -1,12 +1,17 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Web;
+using System.Web.Hosting;
+using System.Web.SessionState;
+using System.Web.UI.WebControls;
 using nsETrans;
 
 namespace eTransUtilExample
 {
 	/// <summary>
 	/// What a caller of eTransUtil.dll writes: each job of the library on input made here, against
-	/// the eTrans stand-in (host gateway, WS_HOST_URL) and an SMTP server on this machine.
+	/// the eTrans stand-in (host gateway, WS_HOST_URL; file service, WS_ETRANS_URL) and an SMTP server on this machine.
 	/// </summary>
 	class Program
 	{
@@ -59,6 +64,48 @@ namespace eTransUtilExample
 			mail.Body = "The zipped file is attached.";
 			mail.AddAttachment(zipPath);
 			Console.WriteLine("L6 clsMail.Send: " + mail.Send());
+
+			// L7: the web-page helpers, as a logged-in page calls them (BRK_NR 0000777 of the sample account)
+			StringWriter output = new StringWriter();
+			HttpContext context = Page(dir, output);
+			clsUTIL util = new clsUTIL();
+			Label lblError = new Label();
+			DataTable levs = util.getTblDeliverance(context, lblError);
+			Console.WriteLine("L7 clsUTIL.getTblDeliverance: " + Rows(levs, "ID_HEITI") + lblError.Text + ", in the session: " + (context.Session["LEV_LIST"] == levs));
+			DataTable bres = util.getTblBreList(context, lblError);
+			Console.WriteLine("L7 clsUTIL.getTblBreList: " + Rows(bres, "BRE_NR") + lblError.Text + ", in the session: " + (context.Session["ADMIN_BRE_LIST"] == bres));
+			eTransUtil.wsETRANS.clsHOSTSession session = new eTransUtil.wsETRANS.clsHOSTSession();
+			session.BRE_NR = "00001234";
+			string downloadError = "";
+			bool done = util.DownloadFile(session, "DOK0001", "sample.txt", "O", false, context, ref downloadError);
+			Console.WriteLine("L7 clsUTIL.DownloadFile: " + done + downloadError + ", response: " + output.ToString().Trim());
+			output = new StringWriter();
+			done = util.DownloadFile(session, "DOK0001", "sample.txt", "O", true, Page(dir, output), ref downloadError);
+			Console.WriteLine("L7 clsUTIL.DownloadFile zipped: " + done + downloadError + ", response is a zip holding sample.txt: " + (output.ToString().StartsWith("PK") && output.ToString().Contains("sample.txt")));
+			clsAPPL appl = new clsAPPL();
+			appl.resetSession(context);
+			Console.WriteLine("L7 clsAPPL.resetSession: WEB_CONTENT " + context.Session["WEB_CONTENT"] + ", getHOMEURL: " + appl.getHOMEURL() + ", getFileSizeText(2500000): " + appl.getFileSizeText("2500000"));
+		}
+
+		// The web host's part, done in-process: the application's folder and virtual path, as ASP.NET's host
+		// gives them to the application's domain (System.Web maps paths and reads the settings through them),
+		// a request to default.aspx whose response goes to output, and a session that holds what a logged-in
+		// page holds; HttpContext.Current for clsAPPL and clsUTIL.
+		static HttpContext Page(string dir, StringWriter output)
+		{
+			AppDomain.CurrentDomain.SetData(".appPath", dir);
+			AppDomain.CurrentDomain.SetData(".appVPath", "/");
+			HttpContext context = new HttpContext(new SimpleWorkerRequest("default.aspx", "", output));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("id", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			context.Session["BRK_NR"] = "0000777";
+			context.Session["SESSION_ID"] = "example";
+			HttpContext.Current = context;
+			return context;
+		}
+
+		static string Rows(DataTable table, string column)
+		{
+			return table == null ? "none" : string.Join(" | ", Array.ConvertAll(table.Select(), row => row[column].ToString()));
 		}
 	}
 }

@@ -3,7 +3,8 @@
 // An HttpListener on 127.0.0.1 that answers the SOAP contract written in README.md, working on the
 // files of a data folder:
 //   accounts.txt                     username;password;BRE_NR;BRK_NR;BRK_NAVN;BRE_STOVNUR;LEV_ID=HEITI,LEV_ID=HEITI
-//   outbox/BRE_NR/DOK_ID/FILE_NAME   files waiting (READY) for that BRE_NR; moved to downloaded/ after the last chunk
+//   outbox/BRE_NR/DOK_ID/FILE_NAME   files waiting (READY) for that BRE_NR; moved to downloaded/ after the agent's last chunk
+//                                    (the file service's DownloadFile, a web page's download, leaves them in place)
 //   inbox/BRE_NR/                    files received by Upload and taken in by HandleInboundFile
 //   rejected/BRE_NR/                 files refused by HandleInboundFile (its one rule: an empty file)
 //   commands/BRE_NR.txt              queued commands, Command;Parameter1;Parameter2;Parameter3 a line, each given once
@@ -101,7 +102,8 @@ namespace eTransServer
 				case "Download":
 					return Download(Account(call), Arg(call, "fileName"), long.Parse(Arg(call, "position")), "Download", "length", "hasMoreData");
 				case "DownloadFile":
-					return Download(Account(call), Arg(call, "fileName"), long.Parse(Arg(call, "startPos")), "DownloadFile", "chunkSize", "hasMore");
+					// clsUTIL.DownloadFile puts the client's host and address into SESSION_ID: the caller is known by the session's BRE_NR.
+					return Download(BreAccount(call), Arg(call, "fileName"), long.Parse(Arg(call, "startPos")), "DownloadFile", "chunkSize", "hasMore");
 				case "Upload":
 					return Upload(Account(call), Arg(call, "fileName"), Convert.FromBase64String(Arg(call, "buffer")), long.Parse(Arg(call, "offset")));
 				case "HandleInboundFile":
@@ -153,6 +155,14 @@ namespace eTransServer
 			string sessionId = Arg((XmlElement)call.SelectSingleNode("*[local-name()='objHOSTSession']") ?? call, "SESSION_ID");
 			if (!sessions.ContainsKey(sessionId)) throw new Exception("Session not logged in");
 			return sessions[sessionId];
+		}
+
+		private string[] BreAccount(XmlElement call)
+		{
+			string breNr = Arg((XmlElement)call.SelectSingleNode("*[local-name()='objHOSTSession']") ?? call, "BRE_NR");
+			foreach (string[] account in Accounts())
+				if (account[2] == breNr) return account;
+			throw new Exception("Unknown BRE_NR " + breNr);
 		}
 
 		private string Login(string username, string password)
@@ -220,7 +230,7 @@ namespace eTransServer
 			return HostResponse("", funka == "TRTPW18" ? "GETBRELIST" : "GETLEVLIST", rows);
 		}
 
-		// A document's bytes from position, at most CHUNK_SIZE; after the last chunk it is no longer READY.
+		// A document's bytes from position, at most CHUNK_SIZE; after the agent's last chunk it is no longer READY.
 		private string Download(string[] account, string fileName, long position, string method, string lengthName, string moreName)
 		{
 			string docFolder = DataPath("outbox", account[2], Path.GetFileNameWithoutExtension(fileName));
@@ -236,7 +246,7 @@ namespace eTransServer
 				fs.Read(buffer, 0, buffer.Length);
 			}
 			bool hasMore = position + buffer.Length < total;
-			if (!hasMore)
+			if (!hasMore && method == "Download")
 			{
 				string done = DataPath("downloaded", account[2], Path.GetFileName(docFolder));
 				Directory.CreateDirectory(Path.GetDirectoryName(done));
