@@ -102,7 +102,6 @@ namespace eTransServer
 				case "Download":
 					return Download(Account(call), Arg(call, "fileName"), long.Parse(Arg(call, "position")), "Download", "length", "hasMoreData");
 				case "DownloadFile":
-					// clsUTIL.DownloadFile puts the client's host and address into SESSION_ID: the caller is known by the session's BRE_NR.
 					return Download(BreAccount(call), Arg(call, "fileName"), long.Parse(Arg(call, "startPos")), "DownloadFile", "chunkSize", "hasMore");
 				case "Upload":
 					return Upload(Account(call), Arg(call, "fileName"), Convert.FromBase64String(Arg(call, "buffer")), long.Parse(Arg(call, "offset")));
@@ -149,17 +148,24 @@ namespace eTransServer
 			return accounts;
 		}
 
+		private static string SessionArg(XmlElement call, string name)
+		{
+			return Arg((XmlElement)call.SelectSingleNode("*[local-name()='objHOSTSession']") ?? call, name);
+		}
+
 		// The account of the session named in the call's objHOSTSession, as Login gave it.
 		private string[] Account(XmlElement call)
 		{
-			string sessionId = Arg((XmlElement)call.SelectSingleNode("*[local-name()='objHOSTSession']") ?? call, "SESSION_ID");
+			string sessionId = SessionArg(call, "SESSION_ID");
 			if (!sessions.ContainsKey(sessionId)) throw new Exception("Session not logged in");
 			return sessions[sessionId];
 		}
 
+		// The account of the objHOSTSession's BRE_NR, without a login: clsUTIL.DownloadFile puts the client's host
+		// and address into SESSION_ID.
 		private string[] BreAccount(XmlElement call)
 		{
-			string breNr = Arg((XmlElement)call.SelectSingleNode("*[local-name()='objHOSTSession']") ?? call, "BRE_NR");
+			string breNr = SessionArg(call, "BRE_NR");
 			foreach (string[] account in Accounts())
 				if (account[2] == breNr) return account;
 			throw new Exception("Unknown BRE_NR " + breNr);
