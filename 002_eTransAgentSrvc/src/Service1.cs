@@ -243,10 +243,16 @@ namespace eTransAgentSrvc {
 				return;
 			}
 
-			wsETransAgent.clsETransAgent myClient = objUtil.getETransAgentClient(objSetting);
-			// The password was decrypted in setupUpload before this settings object was passed in,
-			// so it is sent as is.
-			eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
+			eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData;
+			try {
+				wsETransAgent.clsETransAgent myClient = objUtil.getETransAgentClient(objSetting);
+				// The password was decrypted in setupUpload before this settings object was passed in,
+				// so it is sent as is.
+				clsLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
+			} catch (Exception eR) {
+				objLOG.Log("BatchUpload '" + objSetting.Title + "' bailout. Login ERROR: " + eR.Message);
+				return;
+			}
 			// Sets the session's LEV_ID from the profile so HandleUpload works on this profile's
 			// LEV_ID.
 			clsLoginData.LEV_ID = objSetting.Upload.UploadAdvanced.LEV_ID;
@@ -319,8 +325,14 @@ namespace eTransAgentSrvc {
 			// each decrypts its own copy once.
 			objSetting.General.Authentication.Password = objEncrypt.Decrypt(objSetting.General.Authentication.Password);
 
-			wsETransAgent.clsETransAgent myClient = objUtil.getETransAgentClient(objSetting);
-			eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
+			eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData;
+			try {
+				wsETransAgent.clsETransAgent myClient = objUtil.getETransAgentClient(objSetting);
+				clsLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
+			} catch (Exception eR) {
+				objLOG.Log("handleDownload, profile " + objSetting.Title + ": Login ERROR: " + eR.Message);
+				return;
+			}
 
 			bool swQuitPolling = false;
 			// As with batch upload, a schedule value not in getSleepTime makes this a single
@@ -364,27 +376,32 @@ namespace eTransAgentSrvc {
 			List<clsSettings> arrValidSettings = new List<clsSettings>();
 
 			wsETransAgent.clsETransAgent myClient = null;
+			List<wsETransAgent.clsETransAgent> arrClients = new List<wsETransAgent.clsETransAgent>();
 			for (int i = 0; i < strarrSetting.Length; i++) {
-				clsSettings clsSettingForOneProfile = objUtil.getSetting(strarrSetting[i]);
-				// After the loop myClient is the client built for the last profile in the list,
-				// whether or not that profile was kept, and it is the client used for all
-				// commands.
-				myClient = objUtil.getETransAgentClient(clsSettingForOneProfile);
-				// Only profiles whose Server equals the ENVIRONMENT app setting, with both
-				// credentials set, are logged in for commands.
-				if (clsSettingForOneProfile.General.Authentication.Username.Trim() != "" && clsSettingForOneProfile.General.Authentication.Password.Trim() != "" && clsSettingForOneProfile.General.Authentication.Server == strENVIRONMENT) {
-					clsSettingForOneProfile.General.Authentication.Password = objEncrypt.Decrypt(clsSettingForOneProfile.General.Authentication.Password);
-					eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData = myClient.Login(clsSettingForOneProfile.General.Authentication.Username, clsSettingForOneProfile.General.Authentication.Password);
-					if (clsLoginData.IS_LOGGED_IN) {
-						// Only the first session for each BRE_NR is kept, so commands go once per
-						// BRE_NR however many profiles share it; arrLoginDatas and
-						// arrValidSettings stay index-aligned.
-						if (arrBREs.IndexOf(clsLoginData.BRE_NR) == -1) {
-							arrLoginDatas.Add(clsLoginData);
-							arrValidSettings.Add(clsSettingForOneProfile);
-							arrBREs.Add(clsLoginData.BRE_NR);
+				try {
+					clsSettings clsSettingForOneProfile = objUtil.getSetting(strarrSetting[i]);
+					// Each kept session keeps the client built for its own profile, and its commands
+					// go through that client.
+					myClient = objUtil.getETransAgentClient(clsSettingForOneProfile);
+					// Only profiles whose Server equals the ENVIRONMENT app setting, with both
+					// credentials set, are logged in for commands.
+					if (clsSettingForOneProfile.General.Authentication.Username.Trim() != "" && clsSettingForOneProfile.General.Authentication.Password.Trim() != "" && clsSettingForOneProfile.General.Authentication.Server == strENVIRONMENT) {
+						clsSettingForOneProfile.General.Authentication.Password = objEncrypt.Decrypt(clsSettingForOneProfile.General.Authentication.Password);
+						eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData = myClient.Login(clsSettingForOneProfile.General.Authentication.Username, clsSettingForOneProfile.General.Authentication.Password);
+						if (clsLoginData.IS_LOGGED_IN) {
+							// Only the first session for each BRE_NR is kept, so commands go once per
+							// BRE_NR however many profiles share it; arrLoginDatas, arrValidSettings
+							// and arrClients stay index-aligned.
+							if (arrBREs.IndexOf(clsLoginData.BRE_NR) == -1) {
+								arrLoginDatas.Add(clsLoginData);
+								arrValidSettings.Add(clsSettingForOneProfile);
+								arrBREs.Add(clsLoginData.BRE_NR);
+								arrClients.Add(myClient);
+							}
 						}
 					}
+				} catch (Exception eR) {
+					objLOG.Log("handleCommands, profile " + strarrSetting[i] + ": ERROR: " + eR.Message);
 				}
 			}
 
@@ -401,7 +418,9 @@ namespace eTransAgentSrvc {
 				bool swQuitPolling = false;
 				while (!swQuitPolling) {
 					try {
-						objUtil.HandleCommands(myClient, arrLoginDatas.ToArray(), arrValidSettings.ToArray());
+						for (int i = 0; i < arrLoginDatas.Count; i++) {
+							objUtil.HandleCommands(arrClients[i], new[] { arrLoginDatas[i] }, new[] { arrValidSettings[i] });
+						}
 					} catch (Exception eR) {
 						objLOG.Log("ERROR in handleCommands: " + eR.Message);
 					}

@@ -68,9 +68,9 @@ namespace eTransAgentSrvc
             catch { }
             try
             {
-                // 786 is used in place of the named member so this also compiles against
-                // frameworks whose enum lacks it.
-                ServicePointManager.SecurityProtocol = (SecurityProtocolType)786;
+                // 768, the value of Tls11, is used in place of the named member so this also
+                // compiles against frameworks whose enum lacks it.
+                ServicePointManager.SecurityProtocol = (SecurityProtocolType)768;
                 SecurityProtocol = "TLS 1.1";
                 return;
             }
@@ -107,11 +107,11 @@ namespace eTransAgentSrvc
         public clsSettings xGetSetting(string fileName)
         {
 
-            FileStream objFS = new FileStream(fileName, FileMode.Open);
-            XmlSerializer serializer = new XmlSerializer(typeof(clsSettings));
-            clsSettings objSettings = (clsSettings)serializer.Deserialize(objFS);
-            objFS.Close();
-            return objSettings;
+            using (FileStream objFS = new FileStream(fileName, FileMode.Open))
+            {
+                XmlSerializer serializer = new XmlSerializer(typeof(clsSettings));
+                return (clsSettings)serializer.Deserialize(objFS);
+            }
         }
 
         public clsETransAgent getETransAgentClient(clsSettings objSetting)
@@ -905,14 +905,14 @@ namespace eTransAgentSrvc
         // fi = file to move, newPath = folder to move it to.
         private void MoveFile(FileInfo fi, string newPath)
         {
-            // The stamp uses "hh", the 12 hour clock, so a morning and an evening move on the same
-            // day can clash; a clash throws in MoveTo.
+            // The stamp uses the 24 hour clock; a clash with a file moved in the same second throws
+            // in MoveTo.
             int lastPos = fi.Name.LastIndexOf('.');
             string filePath = "";
             if (lastPos > 0)
-                filePath = newPath + "\\" + fi.Name.Substring(0, lastPos) + "_" + DateTime.Now.ToString("yyyyMMdd hhmmss") + fi.Extension;
+                filePath = newPath + "\\" + fi.Name.Substring(0, lastPos) + "_" + DateTime.Now.ToString("yyyyMMdd HHmmss") + fi.Extension;
             else
-                filePath = newPath + "\\" + fi.Name + "_" + DateTime.Now.ToString("yyyyMMdd hhmmss");
+                filePath = newPath + "\\" + fi.Name + "_" + DateTime.Now.ToString("yyyyMMdd HHmmss");
             try
             {
                 fi.MoveTo(filePath);
@@ -923,8 +923,8 @@ namespace eTransAgentSrvc
                 objLog.Log("fi.FullName=" + fi.FullName);
                 objLog.Log("newFilePath=" + filePath);
                 objLog.Log("MoveFile ERROR: " + ex.Message);
-                //its already there, delete it
-                fi.Delete();
+                //its already there, delete it; on any other error the file stays where it is
+                if (File.Exists(filePath)) fi.Delete();
             }
         }
 
@@ -1165,10 +1165,12 @@ namespace eTransAgentSrvc
                 fileName = tmpSettings.CONFIG_PRE + input + ".xml";
                 toggleMe = true; // toggle back of filename
             }
-            FileStream objFS = new FileStream(fileName, FileMode.Open);
-            XmlSerializer serializer = new XmlSerializer(typeof(clsSettings));
-            clsSettings objSettings = (clsSettings)serializer.Deserialize(objFS);
-            objFS.Close();
+            clsSettings objSettings;
+            using (FileStream objFS = new FileStream(fileName, FileMode.Open))
+            {
+                XmlSerializer serializer = new XmlSerializer(typeof(clsSettings));
+                objSettings = (clsSettings)serializer.Deserialize(objFS);
+            }
             if (toggleMe)
                 objSettings.Title = input;
             return objSettings;

@@ -40,10 +40,10 @@ namespace eTransAgent.Tests
 		// eTransAgentCfg.exe and the profiles as an install folder does, until the log shows untilLogged.
 		// In the test host a SOAP call swaps the process's configuration for ASP.NET's, so the jobs that
 		// read the agent's settings afterwards run in the agent's own process.
-		static string RunService(clsSettings setting, string untilLogged)
+		static string RunService(string untilLogged, params clsSettings[] settings)
 		{
 			string lockFile = Path.Combine(TestUtil.NewFolder(), "agent.lock");
-			setting.Save();
+			foreach (clsSettings setting in settings) setting.Save();
 			File.Delete(LogPath());
 			try
 			{
@@ -58,7 +58,7 @@ namespace eTransAgent.Tests
 			}
 			finally
 			{
-				File.Delete("eTransConfig_" + setting.Title + ".xml");
+				foreach (clsSettings setting in settings) File.Delete("eTransConfig_" + setting.Title + ".xml");
 			}
 		}
 
@@ -69,13 +69,22 @@ namespace eTransAgent.Tests
 			return setting;
 		}
 
+		// A profile whose server can't be reached, with download and batch upload on; by name it is the last profile.
+		static clsSettings UnreachableProfile()
+		{
+			clsSettings setting = TestUtil.Profile("Zz Unreachable", "agent", new clsEncrypt().Encrypt("secret"));
+			setting.General.Authentication.ServerURL = "http://127.0.0.1:1/clsETransAgent.asmx";
+			setting.Upload.UploadAdvanced.Batch = true;
+			return setting;
+		}
+
 		[Fact]
 		public void StartLogsCreatesFoldersStartsThreadsAndStopLogs()
 		{
 			Assert.NotNull(TestUtil.DATA);
 			clsSettings setting = OtherProfile();
 
-			string log = RunService(setting, "serviceStart END.");
+			string log = RunService("serviceStart END.", setting, UnreachableProfile());
 
 			Assert.Contains("serviceStart START...", log);
 			Assert.Contains("Starting handleDownload finished", log);
@@ -84,6 +93,9 @@ namespace eTransAgent.Tests
 			Assert.True(Directory.Exists(setting.Upload.UploadAdvanced.Folder));
 			Assert.True(Directory.Exists(setting.Upload.UploadRejected.RejectedFolder));
 			Assert.True(Directory.Exists(setting.Download.DownloadAdvanced.Folder));
+			// A server that can't be reached ends that profile's threads, not the service.
+			Assert.Contains("handleDownload, profile Zz Unreachable: Login ERROR", log);
+			Assert.Contains("BatchUpload 'Zz Unreachable' bailout. Login ERROR", log);
 		}
 
 		[Fact]
@@ -92,15 +104,15 @@ namespace eTransAgent.Tests
 			Assert.NotNull(TestUtil.DATA);
 			Directory.CreateDirectory(Path.Combine(TestUtil.DATA, "commands"));
 			File.WriteAllText(Path.Combine(TestUtil.DATA, "commands", "00004321.txt"), "SEND_LOG;;;\nSEND_PROFILES;;;\nSEND_INFO;;;\n");
-			// A second stand-in on another port than the proxy's built-in URL, beside the shipped default profile:
-			// the commands go through the client of the last profile by name, whatever order the disk lists them in.
+			// A second stand-in on another port than the proxy's built-in URL, beside the shipped default profile and
+			// a last profile whose server can't be reached: the commands go through the client of their own profile.
 			Assert.True(File.Exists("eTransConfig_--- Default ---.xml"));
 			eTransServer.clsServer server = new eTransServer.clsServer(1171, TestUtil.DATA);
 			server.Start();
 			clsSettings setting = OtherProfile();
 			setting.General.Authentication.ServerURL = "http://127.0.0.1:1171/clsETransAgent.asmx";
 
-			try { RunService(setting, "Handled command: SEND_INFO"); }
+			try { RunService("Handled command: SEND_INFO", setting, UnreachableProfile()); }
 			finally { server.Stop(); }
 
 			Assert.Contains("serviceStart START...", File.ReadAllText(Inbox("00004321", "ETRANS_AGENT_COMMAND_eTransAgentLog.txt")));
@@ -155,6 +167,13 @@ namespace eTransAgent.Tests
 			string mail = File.ReadAllText(Directory.GetFiles(Path.Combine(TestUtil.DATA, "mail")).OrderBy(f => f).Last());
 			Assert.Contains("To: ops@example.com", mail);
 			Assert.Contains("The following file was rejected: empty_", mail);
+
+			// A rejected file that can't be moved, here for a missing rejected folder, stays in the upload folder.
+			Directory.Delete(setting.Upload.UploadRejected.RejectedFolder, true);
+			string kept = Path.Combine(setting.Upload.UploadAdvanced.Folder, "kept.txt");
+			File.WriteAllText(kept, "");
+			Assert.True(TestUtil.WaitFor(() => Directory.GetFiles(Path.Combine(TestUtil.DATA, "mail")).Length == mails + 2));
+			Assert.True(File.Exists(kept));
 		}
 
 		[Fact]
