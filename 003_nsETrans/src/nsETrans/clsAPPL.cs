@@ -101,7 +101,7 @@ namespace nsETrans
 
             System.IO.StreamReader sr;
             string line = "";
-            string fields = "";
+            string fields = null;
             try
             {
                 sr = new System.IO.StreamReader(strFileName, System.Text.Encoding.Default);
@@ -114,13 +114,13 @@ namespace nsETrans
             do
             {
                 line = sr.ReadLine();
-                if (fields == "")
+                if (fields == null)
                     fields = line;
-                else
+                else if (line != null)
                     fields = fields + System.Environment.NewLine + line;
             } while (line != null);
             sr.Close();
-            return fields;
+            return fields ?? "";
 
         }
 

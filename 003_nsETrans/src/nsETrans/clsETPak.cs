@@ -282,7 +282,7 @@ namespace nsETrans
             s += "10";
             s += BRE_NR.PadLeft(8, '0');
             System.DateTime dtm = System.DateTime.Now;
-            string dtmTime = dtm.ToString("yyyy-MM-dd hh.mm.ss.ffffff");
+            string dtmTime = dtm.ToString("yyyy-MM-dd HH.mm.ss.ffffff");
             s += dtmTime.PadRight(26);
             s += dtm.ToString("dd.MM.yyyy");
             sw.WriteLine(s);
@@ -298,7 +298,7 @@ namespace nsETrans
             s += ALIAS.PadRight(8);
             s += LEV_ID.PadLeft(8, '0');
             System.DateTime dtm = System.DateTime.Now;
-            string dtmTime = dtm.ToString("yyyy-MM-dd hh.mm.ss.ffffff");
+            string dtmTime = dtm.ToString("yyyy-MM-dd HH.mm.ss.ffffff");
             s += dtmTime.PadRight(26);
             s += sectionCount.ToString().PadLeft(4, '0');
             s += dtm.ToString("dd.MM.yyyy");

@@ -108,7 +108,7 @@ namespace nsETrans
 			XmlNode errNode = xmlDoc.SelectSingleNode("//HostResponse/Header/ERRORTEXT");
 			XmlNode errNodeSource = xmlDoc.SelectSingleNode("//HostResponse/Header/ERRORSOURCE");
 			
-			text = errNode.InnerText + "<p class=\"ErrorSource\">Kelda: " + errNodeSource.InnerText + "</span>";
+			text = errNode.InnerText + "<p class=\"ErrorSource\">Kelda: " + errNodeSource.InnerText + "</p>";
 
 			return text;
 		}
@@ -128,7 +128,7 @@ namespace nsETrans
 			strReqBuffer += SESSION_ID.PadRight(33);
 			strReqBuffer += funka.PadRight(7);
 			strReqBuffer += msgLen.ToString().PadRight(10);
-			strReqBuffer += IP_ADDRESS.PadRight(15);
+			strReqBuffer += IP_ADDRESS.PadRight(15).Substring(0, 15);
 			return strReqBuffer;
 		}
  		

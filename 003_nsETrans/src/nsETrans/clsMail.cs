@@ -141,13 +141,20 @@ namespace nsETrans
 				message.Body = Body;
 
 
-                System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient();
-                smtp.Host = SMTPServer;
-                smtp.Send(message);
+                using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient())
+                {
+                    smtp.Host = SMTPServer;
+                    smtp.Send(message);
+                }
 			}
 			catch(Exception ex)
 			{
                 throw new System.Exception("An error occured in the send mail", ex);
+			}
+			finally
+			{
+                // Releases the attachments, so their files are no longer held open.
+                message.Dispose();
 			}
 			return true;
 		}

@@ -37,12 +37,12 @@ namespace nsETrans
 				//with the replacement substring between them
 				wkStr = s1 + newVal + s2;
 				
-				//locate the next occurrence of the substring
-				p = wkStr.IndexOf(oldVal);
+				//locate the next occurrence of the substring, after the replacement
+				p = wkStr.IndexOf(oldVal, s1.Length + newVal.Length);
 
-				//avoid infinite loops
+				//avoid infinite loops; the source holds no more occurrences than characters
 				ctrLoop = ctrLoop + 1;
-				if (ctrLoop > 100) p = -1;
+				if (ctrLoop > s.Length) p = -1;
 			}
 			return wkStr;
 		}
@@ -68,7 +68,7 @@ namespace nsETrans
 			
 			for(int i = 0; i < inputStr.Length; i++)
 			{
-				if(inputStr.Substring(i,1) == "%")
+				if(inputStr.Substring(i,1) == "%" && i + 2 < inputStr.Length && Uri.IsHexDigit(inputStr[i+1]) && Uri.IsHexDigit(inputStr[i+2]))
 				{
 					retStr = retStr + Convert.ToChar(Convert.ToInt32(inputStr.Substring(i+1,2), 16)).ToString();
 					i = i + 2;

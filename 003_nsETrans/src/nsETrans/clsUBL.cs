@@ -22,7 +22,7 @@ namespace nsETrans
 			
 			if(ms != null)
 			{
-				FileStream fs = System.IO.File.OpenWrite(oioXmlFilePath);
+				FileStream fs = System.IO.File.Create(oioXmlFilePath);
 				ms.WriteTo(fs);
 				fs.Close();
 				return oioXmlFilePath;
@@ -84,17 +84,18 @@ namespace nsETrans
         			case OIOXML_TYPE.PCM:	pieString = "CREDITNOTE"; break;
         			default: return false;
         		}
-	        	StreamReader sr = new StreamReader(filePath, Encoding.UTF8);
 	        	String txt = "";
-	        	for (int i = 0; i < lineCount; i++)
+	        	using (StreamReader sr = new StreamReader(filePath, Encoding.UTF8))
 	        	{
-	        		String line = sr.ReadLine();
-	        		txt += line.ToUpper();
-	        		if (sr.EndOfStream) i = lineCount + 1;
+	        		for (int i = 0; i < lineCount; i++)
+	        		{
+	        			String line = sr.ReadLine();
+	        			txt += line.ToUpper();
+	        			if (sr.EndOfStream) i = lineCount + 1;
+	        		}
 	        	}
-	        	sr.Close();
 	        	
-				if (txt.IndexOf("<" + pieString) > 0 && txt.IndexOf("URN:OASIS:NAMES:SPECIFICATION:UBL") > 0)
+				if (txt.IndexOf("<" + pieString) >= 0 && txt.IndexOf("URN:OASIS:NAMES:SPECIFICATION:UBL") > 0)
 					return true;
 				else 
 	        		return false; 
@@ -113,8 +114,8 @@ namespace nsETrans
 				int pos = fileName.LastIndexOf(".");
 				if (pos > 0) fileName = fileName.Substring(0, pos);
 				if (fileName.Length>80) fileName = fileName.Substring(0, 80);
-			//Format date for filename - yyyyMMdd hhmmss
-			String fileDate =  DateTime.Now.ToString("yyyyMMdd hhmmss");
+			//Format date for filename - yyyyMMdd HHmmss
+			String fileDate =  DateTime.Now.ToString("yyyyMMdd HHmmss");
 			// construct file name as PIE, PCM and Date_Time
 			fileName = fileName + "_" + oioXmlType.ToString() + "_" + fileDate + ".xml";
 			fileName = oioxmlTempFolder + "\\" + fileName;

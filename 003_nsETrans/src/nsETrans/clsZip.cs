@@ -86,39 +86,38 @@ namespace nsETrans
 		
 		public string UnZip(String zipFilePath)
 		{
-       		ZipInputStream s = new ZipInputStream(File.OpenRead(zipFilePath));
-       		
-       		ZipEntry theEntry;
-       		theEntry = s.GetNextEntry();
-       		
-       		String filePath = Path.GetDirectoryName(zipFilePath);
-       		String fileName = Path.GetFileName(theEntry.Name);
-       		String outputFilePath = filePath + "\\" + fileName;
-       		
-        	using (FileStream streamWriter = File.Create(outputFilePath))
-        	{
-        		int size = 2048;
-        		byte[] data = new byte[size];
-             	
-             	while (true)
-             	{
-                 	size = s.Read(data, 0, data.Length);
-                 	if (size > 0) 
-                 	{
-                     	streamWriter.Write(data, 0, size);
-                 	}
-                 	else
-                 	{
-                     	break;
-                 	}
-             	}
-             	
-        		streamWriter.Close(); 
-        	}
-			
-			s.Close();
-        	
-        	return outputFilePath;
+			using (ZipInputStream s = new ZipInputStream(File.OpenRead(zipFilePath)))
+			{
+				ZipEntry theEntry;
+				theEntry = s.GetNextEntry();
+
+				String filePath = Path.GetDirectoryName(zipFilePath);
+				String fileName = Path.GetFileName(theEntry.Name);
+				String outputFilePath = filePath + "\\" + fileName;
+
+				using (FileStream streamWriter = File.Create(outputFilePath))
+				{
+					int size = 2048;
+					byte[] data = new byte[size];
+
+					while (true)
+					{
+						size = s.Read(data, 0, data.Length);
+						if (size > 0)
+						{
+							streamWriter.Write(data, 0, size);
+						}
+						else
+						{
+							break;
+						}
+					}
+
+					streamWriter.Close();
+				}
+
+				return outputFilePath;
+			}
 		}
 	}
 }
