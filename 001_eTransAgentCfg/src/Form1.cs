@@ -92,7 +92,7 @@ namespace eTransAgentCfg
         /// </summary>
         private void SaveGeneral()
         {
-            System.Configuration.ConfigurationManager.RefreshSection("AppSettings");
+            System.Configuration.ConfigurationManager.RefreshSection("appSettings");
             System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
 
             config.AppSettings.Settings.Remove(this.LOG_PATH_KEY);
@@ -106,7 +106,7 @@ namespace eTransAgentCfg
             config.Save();
             // Refreshes the section so that later reads through ConfigurationManager in this
             // process see the saved values instead of the cached ones.
-            ConfigurationManager.RefreshSection("AppSettings");
+            ConfigurationManager.RefreshSection("appSettings");
         }
 
         /// <summary>
@@ -529,30 +529,31 @@ namespace eTransAgentCfg
             UpdateContent("StatusSettings");
             if (!statusSettings.SERVICE_INSTALLED) return false;
 
-            ServiceController sc = new ServiceController(statusSettings.SERVICE_NAME);
-
-            switch (sc.Status)
+            using (ServiceController sc = new ServiceController(statusSettings.SERVICE_NAME))
             {
-                case ServiceControllerStatus.Running:
-                    // Restart the service
-                    if (statusSettings.stopService())
-                    {
-                        // Waits 2 seconds after the stop before starting again. This is a fixed
-                        // delay, not a wait for the Stopped status.
-                        System.Threading.Thread.Sleep(2000);
+                switch (sc.Status)
+                {
+                    case ServiceControllerStatus.Running:
+                        // Restart the service
+                        if (statusSettings.stopService())
+                        {
+                            // Waits 2 seconds after the stop before starting again. This is a fixed
+                            // delay, not a wait for the Stopped status.
+                            System.Threading.Thread.Sleep(2000);
 
+                            if (!statusSettings.startService())
+                                return false;  //error start
+                        }
+                        else
+                            return false; //error stop
+                        break;
+                    case ServiceControllerStatus.Stopped:
                         if (!statusSettings.startService())
-                            return false;  //error start
-                    }
-                    else
-                        return false; //error stop
-                    break;
-                case ServiceControllerStatus.Stopped:
-                    if (!statusSettings.startService())
-                        return false; //error start
-                    break;
-                default:
-                    return false;
+                            return false; //error start
+                        break;
+                    default:
+                        return false;
+                }
             }
             
             System.Threading.Thread.Sleep(1000); // wait a while for status to appear            

@@ -38,8 +38,10 @@ namespace eTransAgentCfg
 		{
 			try
 			{
-				ServiceController sc = new ServiceController(SERVICE_NAME);
-				lblSTATUS.Text = sc.Status.ToString();
+				using (ServiceController sc = new ServiceController(SERVICE_NAME))
+				{
+					lblSTATUS.Text = sc.Status.ToString();
+				}
 				SERVICE_INSTALLED = true;
 			}
 			catch (Exception)
@@ -66,9 +68,11 @@ namespace eTransAgentCfg
 		{
 			try
 			{
-				ServiceController sc = new ServiceController(SERVICE_NAME);
-				if (wanted == ServiceControllerStatus.Running) sc.Start(); else sc.Stop();
-				sc.WaitForStatus(wanted, TimeSpan.FromSeconds(30));
+				using (ServiceController sc = new ServiceController(SERVICE_NAME))
+				{
+					if (wanted == ServiceControllerStatus.Running) sc.Start(); else sc.Stop();
+					sc.WaitForStatus(wanted, TimeSpan.FromSeconds(30));
+				}
 				getETransAgentServiceStatus();
 				return true;
 			}
