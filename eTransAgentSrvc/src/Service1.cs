@@ -112,20 +112,20 @@ namespace eTransAgentSrvc {
 				// Folders are created only for the enabled direction of each profile, so a
 				// disabled upload or download leaves its folders untouched.
 				for (int i = 0; i < arrSetting.Length; i++) {
-					clsSettings arrSettings = objUtil.getSetting(arrSetting[i]);
-					if (arrSettings.Upload.Enabled) {
-						checkFolder(arrSettings.Upload.UploadAdvanced.Folder);
-						checkFolder(arrSettings.Upload.UploadAdvanced.OioXmlFolder);
-						checkFolder(arrSettings.Upload.UploadAdvanced.FileCopyFolder);
-						checkFolder(arrSettings.Upload.UploadRejected.RejectedFolder);
+					clsSettings objSetting = objUtil.getSetting(arrSetting[i]);
+					if (objSetting.Upload.Enabled) {
+						checkFolder(objSetting.Upload.UploadAdvanced.Folder);
+						checkFolder(objSetting.Upload.UploadAdvanced.OioXmlFolder);
+						checkFolder(objSetting.Upload.UploadAdvanced.FileCopyFolder);
+						checkFolder(objSetting.Upload.UploadRejected.RejectedFolder);
 					}
-					if (arrSettings.Download.Enabled) {
-						checkFolder(arrSettings.Download.DownloadAdvanced.Folder);
-						checkFolder(arrSettings.Download.DownloadAdvanced.Folder01);
-						checkFolder(arrSettings.Download.DownloadAdvanced.Folder02);
-						checkFolder(arrSettings.Download.DownloadAdvanced.Folder03);
-						checkFolder(arrSettings.Download.DownloadAdvanced.Folder04);
-						checkFolder(arrSettings.Download.DownloadAdvanced.Folder05);
+					if (objSetting.Download.Enabled) {
+						checkFolder(objSetting.Download.DownloadAdvanced.Folder);
+						checkFolder(objSetting.Download.DownloadAdvanced.Folder01);
+						checkFolder(objSetting.Download.DownloadAdvanced.Folder02);
+						checkFolder(objSetting.Download.DownloadAdvanced.Folder03);
+						checkFolder(objSetting.Download.DownloadAdvanced.Folder04);
+						checkFolder(objSetting.Download.DownloadAdvanced.Folder05);
 					} 
 				}
 			} catch (Exception eR) {
@@ -159,7 +159,7 @@ namespace eTransAgentSrvc {
 
 				string[] strarrSetting = objUtil.getConfigList();
 				for (int i = 0; i < strarrSetting.Length; i++) {
-					clsSettings clsarrSetting = objUtil.getSetting(strarrSetting[i]);
+					clsSettings objSetting = objUtil.getSetting(strarrSetting[i]);
 					// With the fixed seed 234, every Random gives the same first value, so each
 					// profile waits the same time below 2000 ms; the waits space thread starts but
 					// do not vary.
@@ -167,8 +167,8 @@ namespace eTransAgentSrvc {
 					Thread.Sleep(rand.Next(2000));
 					// One thread per profile; handleDownload exits at once when download is off,
 					// so each profile gets a thread either way.
-					Thread Soap1 = new Thread(new ParameterizedThreadStart(handleDownload));
-					Soap1.Start(clsarrSetting);
+					Thread DownloadThread = new Thread(new ParameterizedThreadStart(handleDownload));
+					DownloadThread.Start(objSetting);
 				}
 				objLOG.Log("Starting handleDownload finished");
 			} catch (Exception eR) {
@@ -243,19 +243,19 @@ namespace eTransAgentSrvc {
 				return;
 			}
 
-			eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData;
+			eTransAgentSrvc.wsETransAgent.clsHOSTSession objLoginData;
 			try {
 				wsETransAgent.clsETransAgent myClient = objUtil.getETransAgentClient(objSetting);
 				// The password was decrypted in setupUpload before this settings object was passed in,
 				// so it is sent as is.
-				clsLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
+				objLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
 			} catch (Exception eR) {
 				objLOG.Log("BatchUpload '" + objSetting.Title + "' bailout. Login ERROR: " + eR.Message);
 				return;
 			}
 			// Sets the session's LEV_ID from the profile so HandleUpload works on this profile's
 			// LEV_ID.
-			clsLoginData.LEV_ID = objSetting.Upload.UploadAdvanced.LEV_ID;
+			objLoginData.LEV_ID = objSetting.Upload.UploadAdvanced.LEV_ID;
 
 			// An unrecognised schedule gives 1, which means run once: one pass, then the loop
 			// ends.
@@ -263,11 +263,11 @@ namespace eTransAgentSrvc {
 
 			objLOG.Log(string.Format("BatchUpload starting. Sleeptime={0} sec's", swSleepTime / 1000));
 
-			if (clsLoginData.IS_LOGGED_IN) {
+			if (objLoginData.IS_LOGGED_IN) {
 				Boolean swQuitPolling = false;
 				while (!swQuitPolling) {
 					try {
-						objUtil.HandleUpload(clsLoginData, objSetting);
+						objUtil.HandleUpload(objLoginData, objSetting);
 					} catch (Exception eR) {
 						objLOG.Log("ERROR in handleBatchUpload: " + eR.Message);
 					}
@@ -288,11 +288,10 @@ namespace eTransAgentSrvc {
 			clsLOG objLOG = new clsLOG();
 			try {
 				objLOG.Log("Starting handleCommands ...");
-				clsETransAgentUtil objUtil = new clsETransAgentUtil();
 				Random rand = new Random(234);
 				Thread.Sleep(rand.Next(2000));
-				Thread Soap1 = new Thread(handleCommands);
-				Soap1.Start();
+				Thread CommandsThread = new Thread(handleCommands);
+				CommandsThread.Start();
 				objLOG.Log("Starting handleCommands finished.");
 			} catch (Exception eR) {
 				objLOG.Log("setupCommands ERROR: " + eR.Message);
@@ -319,16 +318,15 @@ namespace eTransAgentSrvc {
 			}
 
 			//Decrypts password from cfg file
-			clsETransAgentUtil objUtilLogin = new clsETransAgentUtil();
 			clsEncrypt objEncrypt = new clsEncrypt();
 			// This settings object is separate from the ones the upload and command setup read, so
 			// each decrypts its own copy once.
 			objSetting.General.Authentication.Password = objEncrypt.Decrypt(objSetting.General.Authentication.Password);
 
-			eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData;
+			eTransAgentSrvc.wsETransAgent.clsHOSTSession objLoginData;
 			try {
 				wsETransAgent.clsETransAgent myClient = objUtil.getETransAgentClient(objSetting);
-				clsLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
+				objLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
 			} catch (Exception eR) {
 				objLOG.Log("handleDownload, profile " + objSetting.Title + ": Login ERROR: " + eR.Message);
 				return;
@@ -338,11 +336,11 @@ namespace eTransAgentSrvc {
 			// As with batch upload, a schedule value not in getSleepTime makes this a single
 			// download pass.
 			int swSleepTime = getSleepTime(objSetting.Download.DownloadScheduler.SCHEDULE);
-			if (clsLoginData.IS_LOGGED_IN) {
+			if (objLoginData.IS_LOGGED_IN) {
 				while (!swQuitPolling) {
 					try {
 						if (objSetting.Download.Enabled && objSetting.Download.DownloadAdvanced.Folder.Trim() != "") {
-							objUtil.HandleDownload(clsLoginData, objSetting, true);
+							objUtil.HandleDownload(objLoginData, objSetting, true);
 						}
 					} catch (Exception eR) {
 						objLOG.Log("ERROR in handleDownload: " + eR.Message);
@@ -379,23 +377,23 @@ namespace eTransAgentSrvc {
 			List<wsETransAgent.clsETransAgent> arrClients = new List<wsETransAgent.clsETransAgent>();
 			for (int i = 0; i < strarrSetting.Length; i++) {
 				try {
-					clsSettings clsSettingForOneProfile = objUtil.getSetting(strarrSetting[i]);
+					clsSettings objSetting = objUtil.getSetting(strarrSetting[i]);
 					// Each kept session keeps the client built for its own profile, and its commands
 					// go through that client.
-					myClient = objUtil.getETransAgentClient(clsSettingForOneProfile);
+					myClient = objUtil.getETransAgentClient(objSetting);
 					// Only profiles whose Server equals the ENVIRONMENT app setting, with both
 					// credentials set, are logged in for commands.
-					if (clsSettingForOneProfile.General.Authentication.Username.Trim() != "" && clsSettingForOneProfile.General.Authentication.Password.Trim() != "" && clsSettingForOneProfile.General.Authentication.Server == strENVIRONMENT) {
-						clsSettingForOneProfile.General.Authentication.Password = objEncrypt.Decrypt(clsSettingForOneProfile.General.Authentication.Password);
-						eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData = myClient.Login(clsSettingForOneProfile.General.Authentication.Username, clsSettingForOneProfile.General.Authentication.Password);
-						if (clsLoginData.IS_LOGGED_IN) {
+					if (objSetting.General.Authentication.Username.Trim() != "" && objSetting.General.Authentication.Password.Trim() != "" && objSetting.General.Authentication.Server == strENVIRONMENT) {
+						objSetting.General.Authentication.Password = objEncrypt.Decrypt(objSetting.General.Authentication.Password);
+						eTransAgentSrvc.wsETransAgent.clsHOSTSession objLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
+						if (objLoginData.IS_LOGGED_IN) {
 							// Only the first session for each BRE_NR is kept, so commands go once per
 							// BRE_NR however many profiles share it; arrLoginDatas, arrValidSettings
 							// and arrClients stay index-aligned.
-							if (arrBREs.IndexOf(clsLoginData.BRE_NR) == -1) {
-								arrLoginDatas.Add(clsLoginData);
-								arrValidSettings.Add(clsSettingForOneProfile);
-								arrBREs.Add(clsLoginData.BRE_NR);
+							if (arrBREs.IndexOf(objLoginData.BRE_NR) == -1) {
+								arrLoginDatas.Add(objLoginData);
+								arrValidSettings.Add(objSetting);
+								arrBREs.Add(objLoginData.BRE_NR);
 								arrClients.Add(myClient);
 							}
 						}
@@ -475,30 +473,29 @@ namespace eTransAgentSrvc {
 			objLOG.Log("setupUpload Started ....");
 			try {
 				clsETransAgentUtil objUtil = new clsETransAgentUtil();
-				clsETransAgentUtil objUtilLogin = new clsETransAgentUtil();
 				string[] arrSetting = objUtil.getConfigList();
 
 				for (int i = 0; i < arrSetting.Length; i++) {
-					clsSettings arrSettings = objUtil.getSetting(arrSetting[i]);
+					clsSettings objSetting = objUtil.getSetting(arrSetting[i]);
 
 					//Decrypts password from cfg file
 					clsEncrypt objEncrypt = new clsEncrypt();
 					// The password is decrypted before the Upload.Enabled check, so every profile
 					// is decrypted, including ones that do not upload.
-					arrSettings.General.Authentication.Password = objEncrypt.Decrypt(arrSettings.General.Authentication.Password);
+					objSetting.General.Authentication.Password = objEncrypt.Decrypt(objSetting.General.Authentication.Password);
 
-					if (arrSettings.Upload.Enabled) {
-						if (arrSettings.Upload.UploadAdvanced.Batch) {
-							setupBatchUpload(arrSettings);
+					if (objSetting.Upload.Enabled) {
+						if (objSetting.Upload.UploadAdvanced.Batch) {
+							setupBatchUpload(objSetting);
 						} else {
 							// A non-batch profile with an upload folder gets a watcher.
-							if (arrSettings.Upload.UploadAdvanced.Folder.Trim() != "")
-								setupWatcher(arrSettings);
+							if (objSetting.Upload.UploadAdvanced.Folder.Trim() != "")
+								setupWatcher(objSetting);
 							else
-								objLOG.Log("setupUpload ERROR, Profile:" + arrSettings.Title + ": Upload folder is missing!");
+								objLOG.Log("setupUpload ERROR, Profile:" + objSetting.Title + ": Upload folder is missing!");
 						}
 					} else {
-						objLOG.Log("setupUpload, profile " + arrSettings.Title + ": Upload not enabled.");
+						objLOG.Log("setupUpload, profile " + objSetting.Title + ": Upload not enabled.");
 					}
 				}
 			} catch (Exception eR) {

@@ -408,7 +408,6 @@ namespace eTransAgentSrvc
 
         private void CommandSendInfo(clsETransAgent eTransAgentClient, clsHOSTSession objHOSTSession, clsSettings objSetting)
         {
-            string uploadInfo = "";
             string FILE_INFO = "FILE_INFO_" + objHOSTSession.BRE_NR + ".txt";
             clsLOG objLog = new clsLOG();
             try
@@ -452,7 +451,7 @@ namespace eTransAgentSrvc
                 {
                     // Files sent back for a command get the "ETRANS_AGENT_COMMAND_" prefix on the
                     // server.
-                    uploadInfo = UploadFile(HOSTSession1, ETRANS_AGENT_COMMAND + "_" + FILE_INFO, fs, eTransAgentClient);
+                    UploadFile(HOSTSession1, ETRANS_AGENT_COMMAND + "_" + FILE_INFO, fs, eTransAgentClient);
                 }
                 // The temporary file is deleted only after a successful upload; on error it is
                 // left in the temp folder.
@@ -473,7 +472,7 @@ namespace eTransAgentSrvc
                 FileStream fs = File.Open(fi.FullName, FileMode.Open);
                 clsHOSTSession1 HOSTSession1 = convert2HostSession1(objHOSTSession);
                 // UploadFile closes the stream, also when a chunk fails.
-                string status = UploadFile(HOSTSession1, ETRANS_AGENT_COMMAND + "_" + fi.Name, fs, eTransWebServiceClient);
+                UploadFile(HOSTSession1, ETRANS_AGENT_COMMAND + "_" + fi.Name, fs, eTransWebServiceClient);
 
                 objLog.Log("COMMAND: " + filePath + " sent to eTrans.");
             }
@@ -875,7 +874,7 @@ namespace eTransAgentSrvc
                             MoveFile(fi, objSetting.Upload.UploadRejected.RejectedFolder);
 
                             // Send notification
-                            string emailStatus = SendEmail(objSetting, convert2HostSession(objHOSTSession),
+                            SendEmail(objSetting, convert2HostSession(objHOSTSession),
                                 objSetting.Upload.UploadRejected.RejectedEmail,
                                 "EtransAgent Rejected files",
                                 "The following file was rejected: " + fi.Name + "   ERROR: " + status);
@@ -937,9 +936,7 @@ namespace eTransAgentSrvc
             clsLOG objLog = new clsLOG();
             // Write the data to the local file
             long currpos = 0;
-            int nLoop = 0;
             int CHUNK = 1024000;
-            long len = str.Length;
             Byte[] buffer = new Byte[CHUNK];
 
             // Store current positions
@@ -983,7 +980,6 @@ namespace eTransAgentSrvc
                     // rejected.
                     return ex.Message;
                 }
-                nLoop++;
             } while (length > 0);
 
             // End Do
@@ -1097,7 +1093,6 @@ namespace eTransAgentSrvc
             {
 
                 // remove special separator from BRE_STOVNUR
-                string BRE_STOVNUR_a = objSTR.Word(objHOSTSession.BRE_STOVNUR, "#", 0);
                 string BRE_STOVNUR_b = objSTR.Word(objHOSTSession.BRE_STOVNUR, "#", 1);
 
                 string fromSystem = "eTransAgent-" + objHOSTSession.LOGONNAVN;
@@ -1153,7 +1148,7 @@ namespace eTransAgentSrvc
         public clsSettings getSetting(string input)
         {
             string fileName = "";
-            bool toggleMe = false;
+            bool isProfileName = false;
             // A value without a directory separator is treated as a profile name: CONFIG_PRE plus the name
             // plus ".xml", looked up relative to the current directory, and the title is set to
             // the name.
@@ -1163,7 +1158,7 @@ namespace eTransAgentSrvc
             else
             {
                 fileName = tmpSettings.CONFIG_PRE + input + ".xml";
-                toggleMe = true; // toggle back of filename
+                isProfileName = true;
             }
             clsSettings objSettings;
             using (FileStream objFS = new FileStream(fileName, FileMode.Open))
@@ -1171,7 +1166,7 @@ namespace eTransAgentSrvc
                 XmlSerializer serializer = new XmlSerializer(typeof(clsSettings));
                 objSettings = (clsSettings)serializer.Deserialize(objFS);
             }
-            if (toggleMe)
+            if (isProfileName)
                 objSettings.Title = input;
             return objSettings;
         }

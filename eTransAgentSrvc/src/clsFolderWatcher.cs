@@ -53,7 +53,7 @@ namespace eTransAgentSrvc {
 							break;
 					}
 
-					eTransAgentSrvc.wsETransAgent.clsHOSTSession clsLoginData;
+					eTransAgentSrvc.wsETransAgent.clsHOSTSession objLoginData;
 
 					if (objSetting.General.Authentication.Proxy.Trim() != "") {
 						// The second argument true makes the proxy bypass local addresses.
@@ -62,13 +62,13 @@ namespace eTransAgentSrvc {
 					}
 
 					// Logs in per event; the password here is already decrypted by setupUpload.
-					clsLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
+					objLoginData = myClient.Login(objSetting.General.Authentication.Username, objSetting.General.Authentication.Password);
 
-					if (clsLoginData.IS_LOGGED_IN) {
+					if (objLoginData.IS_LOGGED_IN) {
 						//Only upload to address / Capacicy / Mailbox which the user is logged into
-						clsLoginData.LEV_ID = objSetting.Upload.UploadAdvanced.LEV_ID;
+						objLoginData.LEV_ID = objSetting.Upload.UploadAdvanced.LEV_ID;
 						if (objSetting.Upload.Enabled)
-							objUtil.HandleUpload(clsLoginData, objSetting);
+							objUtil.HandleUpload(objLoginData, objSetting);
 						objLOG.Log("Profile " + objSetting.Title + ", finished handling file " + e.Name);
 					} else
 						objLOG.Log("Login failed.");
