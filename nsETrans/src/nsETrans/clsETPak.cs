@@ -137,7 +137,7 @@ namespace nsETrans
                 // Add header to single section
                 HandleSectionHeader(sw, 2, sectionCount);
 
-                int analysis = 3;
+                int recNo = 3;
                 int i = 0;
                 int totalDataCount = 2;
                 string s = "";
@@ -146,19 +146,19 @@ namespace nsETrans
                     s = sr.ReadLine();
                     if (s != null)
                     {
-                        HandleDataRecord(sw, analysis, s);
-                        analysis++;
+                        HandleDataRecord(sw, recNo, s);
+                        recNo++;
                         i++;
                         totalDataCount++;
                     }
                 } while (s != null);
 
                 // Handle section footer:
-                HandleSectionFooter(sw, analysis, i);
-                analysis++;
+                HandleSectionFooter(sw, recNo, i);
+                recNo++;
                 totalDataCount += 2;
 
-                HandleLevFooter(sw, analysis, sectionCount, totalDataCount);
+                HandleLevFooter(sw, recNo, sectionCount, totalDataCount);
 
                 sw.Close();
                 sr.Close();
@@ -226,7 +226,6 @@ namespace nsETrans
 
             try
             {
-                int analysis = 0;
                 string s = "";
                 string recType = "";
                 string data = "";
@@ -235,7 +234,6 @@ namespace nsETrans
                     s = sr.ReadLine();
                     if (s != null)
                     {
-                        analysis++;
                         if (s.Length >= 10)
                         {
                             recType = s.Substring(8, 2);

@@ -84,7 +84,7 @@ namespace nsETrans
 			{
 					eTransUtil.wsETRANS.clsETrans objETrans = new eTransUtil.wsETRANS.clsETrans();
 					objETrans.Url = ConfigurationManager.AppSettings["WS_ETRANS_URL"];
-					bool doShow = true;
+					bool hasMoreData = true;
 									
 					long startPos = 0;
   				    long DEFAULT_CHUNK_SIZE = (1024 * 1000); // 1MB chunks (= data transfers smoothly)
@@ -93,7 +93,7 @@ namespace nsETrans
 					byte[] buffer = new byte[DEFAULT_CHUNK_SIZE];				
 					MemoryStream outputStream = new MemoryStream();
 					
-					while (doShow)
+					while (hasMoreData)
 					{
 						outputStream.Seek(startPos, SeekOrigin.Begin);
                         buffer = objETrans.DownloadFile(
@@ -103,7 +103,7 @@ namespace nsETrans
                                    etransFileName,
                                    startPos,
                                    ref RECIEVE_CHUNK_SIZE,
-                                   ref doShow);
+                                   ref hasMoreData);
 
                         if (buffer == null)
 						{
@@ -118,7 +118,7 @@ namespace nsETrans
 					        byte[] m_buffer = new byte[RECIEVE_CHUNK_SIZE];
 						    System.Array.Copy(buffer, m_buffer, RECIEVE_CHUNK_SIZE);
 						    buffer = m_buffer;
-						    doShow = false;
+						    hasMoreData = false;
 					    }
 									
 						outputStream.Write(buffer,0,buffer.Length);
@@ -219,7 +219,7 @@ namespace nsETrans
             fileMs.Seek(0, SeekOrigin.Begin);
             byte[] byData = new byte[fileMs.Length];
             // Read file into memory
-            int bytesRead = fileMs.Read(byData, 0, byData.Length);
+            fileMs.Read(byData, 0, byData.Length);
             // Close the input stream
             fileMs.Close();
             // create a memory stream to hold the ZIP file contents
