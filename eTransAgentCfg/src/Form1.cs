@@ -162,10 +162,10 @@ namespace eTransAgentCfg
             generalAuthenticationSettings.txtServerUrl.Text = objSettings.General.Authentication.ServerURL;
             generalAuthenticationSettings.txtPROXY.Text = objSettings.General.Authentication.Proxy;
             generalAuthenticationSettings.txtUSERNAME.Text = objSettings.General.Authentication.Username;
-            nsETrans.clsEncrypt objEcnrypt = new nsETrans.clsEncrypt();
+            nsETrans.clsEncrypt objEncrypt = new nsETrans.clsEncrypt();
             // The stored password is encrypted, and saveSettings encrypts it again on save, so the
             // text box always holds the plain value while the form is open.
-            generalAuthenticationSettings.txtPASSWORD.Text = objEcnrypt.Decrypt(objSettings.General.Authentication.Password);
+            generalAuthenticationSettings.txtPASSWORD.Text = objEncrypt.Decrypt(objSettings.General.Authentication.Password);
 
             generalFolderSettings = new GeneralFolderSettings();
             generalFolderSettings.txtUploadFolder.Text = objSettings.General.Folder.QueueUploadFolder;
@@ -264,10 +264,10 @@ namespace eTransAgentCfg
             objSettings.General.Authentication.ServerURL = generalAuthenticationSettings.txtServerUrl.Text;
             objSettings.General.Authentication.Proxy = generalAuthenticationSettings.txtPROXY.Text;
             objSettings.General.Authentication.Username = generalAuthenticationSettings.txtUSERNAME.Text;
-            nsETrans.clsEncrypt objEcnrypt = new nsETrans.clsEncrypt();
+            nsETrans.clsEncrypt objEncrypt = new nsETrans.clsEncrypt();
             // Encrypts the plain text from the page. An empty password is still passed through
             // Encrypt, so the emptiness check in isValid runs on the encrypted value.
-            objSettings.General.Authentication.Password = objEcnrypt.Encrypt(generalAuthenticationSettings.txtPASSWORD.Text);
+            objSettings.General.Authentication.Password = objEncrypt.Encrypt(generalAuthenticationSettings.txtPASSWORD.Text);
             objSettings.General.Folder.QueueUploadFolder = checkSpecialChars(generalFolderSettings.txtUploadFolder.Text);
             objSettings.General.Folder.QueueDownloadFolder = checkSpecialChars(generalFolderSettings.txtDownloadFolder.Text);
 
